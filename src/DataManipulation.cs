@@ -1,0 +1,114 @@
+namespace CEQuery
+{
+    using System;
+    using System.Data;
+    using System.Data.SqlServerCe;
+    using System.Text;
+    using System.Windows.Forms;
+
+    public enum DataOperation
+    {
+        INSERT
+    }
+
+    public partial class DataManipulation : Form
+    {
+        public DataManipulation()
+        {
+            this.InitializeComponent();
+        }
+
+        public string TableName { get; set; }
+
+        public DataOperation Operation { get; set; }
+
+        public string ConnectionString { get; set; }
+
+        public string Query { get; private set; }
+
+        private void DataManipulation_Load(object sender, EventArgs e)
+        {
+            this.Text = this.Operation + " " + this.TableName;
+            DataTable columns = new DataTable();
+            using (SqlCeConnection cn = new SqlCeConnection(this.ConnectionString))
+            using (SqlCeCommand command = new SqlCeCommand("SELECT COLUMN_NAME, DATA_TYPE FROM INFORMATION_SCHEMA.COLUMNS WHERE TABLE_NAME = @table ORDER BY ORDINAL_POSITION", cn))
+            {
+                command.Parameters.AddWithValue("@table", this.TableName);
+                cn.Open();
+                new SqlCeDataAdapter(command).Fill(columns);
+            }
+
+            // The column's Tag keeps its type, which decides how its values are written.
+            foreach (DataRow row in columns.Rows)
+            {
+                int index = this.dgData.Columns.Add(row["COLUMN_NAME"].ToString(), row["COLUMN_NAME"].ToString());
+                this.dgData.Columns[index].Tag = row["DATA_TYPE"].ToString();
+            }
+        }
+
+        private void btnOK_Click(object sender, EventArgs e)
+        {
+            if (this.dgData.Rows.Count == 1 && this.dgData.Rows[0].IsNewRow)
+            {
+                MessageBox.Show("Please enter at least one row");
+                return;
+            }
+
+            StringBuilder names = new StringBuilder();
+            foreach (DataGridViewColumn column in this.dgData.Columns)
+            {
+                names.AppendFormat("{0}[{1}]", names.Length == 0 ? string.Empty : ", ", column.Name.Replace("]", "]]"));
+            }
+
+            // One statement per row; the values are SQL literals, since the text goes to a query tab.
+            StringBuilder query = new StringBuilder();
+            foreach (DataGridViewRow row in this.dgData.Rows)
+            {
+                if (!row.IsNewRow)
+                {
+                    query.AppendFormat("INSERT INTO [{0}] ({1}) VALUES (", this.TableName.Replace("]", "]]"), names);
+                    foreach (DataGridViewCell cell in row.Cells)
+                    {
+                        string value = Convert.ToString(cell.Value);
+                        query.Append(cell.ColumnIndex == 0 ? string.Empty : ", ");
+                        if (value == string.Empty)
+                        {
+                            query.Append("NULL");
+                        }
+                        else if (IsNumber((string)this.dgData.Columns[cell.ColumnIndex].Tag))
+                        {
+                            query.Append(value);
+                        }
+                        else
+                        {
+                            query.AppendFormat("'{0}'", value.Replace("'", "''"));
+                        }
+                    }
+                    query.AppendLine(");");
+                }
+            }
+
+            this.Query = query.ToString();
+            this.DialogResult = DialogResult.OK;
+        }
+
+        private static bool IsNumber(string dataType)
+        {
+            switch (dataType)
+            {
+                case "bigint":
+                case "bit":
+                case "float":
+                case "int":
+                case "money":
+                case "numeric":
+                case "real":
+                case "smallint":
+                case "tinyint":
+                    return true;
+                default:
+                    return false;
+            }
+        }
+    }
+}

@@ -1,0 +1,154 @@
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using CEQuery;
+using Xunit;
+
+public class QueryWindowTests
+{
+    private static readonly string[] Shop =
+    {
+        "CREATE TABLE [Customers] ([Id] int NOT NULL PRIMARY KEY, [Name] nvarchar(100) NULL, [Note] ntext NULL)",
+        "CREATE TABLE [Orders] ([CustomerId] int NOT NULL, [Line] int NOT NULL, [Amount] numeric(18,2) NULL, PRIMARY KEY ([CustomerId], [Line]), FOREIGN KEY ([CustomerId]) REFERENCES [Customers] ([Id]))",
+        "INSERT INTO [Customers] VALUES (1, 'Ann', NULL)",
+        "INSERT INTO [Customers] VALUES (2, 'Bob', NULL)",
+    };
+
+    [Fact]
+    public void OpeningAFileShowsItsQueryWindowWithTheTree()
+    {
+        using (Ui ui = new Ui(Shop))
+        {
+            Assert.Equal(ui.Database, ui.Query.Text);
+            Assert.Same(ui.Main, ui.Query.MdiParent);
+            Assert.Equal(new[] { "Customers", "Orders" }, ui.Tree.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text).OrderBy(n => n));
+            Assert.Equal("Query 1", ui.Tabs.CurrentPage.Control is QueryPaneControl ? "Query 1" : null);
+        }
+    }
+
+    [Fact]
+    public void TreeLabelsColumnsAndMarksEveryKeyColumn()
+    {
+        using (Ui ui = new Ui(Shop))
+        {
+            TreeNode[] customers = ui.Node("Customers").Nodes.Cast<TreeNode>().ToArray();
+            Assert.Equal(new[] { "Id (int)", "Name (nvarchar[100])", "Note (ntext)" }, customers.Select(n => n.Text));
+            Assert.Equal(new[] { 1, 2, 2 }, customers.Select(n => n.ImageIndex));
+            TreeNode[] orders = ui.Node("Orders").Nodes.Cast<TreeNode>().ToArray();
+            Assert.Equal(new[] { "CustomerId (int)", "Line (int)", "Amount (numeric)" }, orders.Select(n => n.Text));
+            Assert.Equal(new[] { 1, 1, 2 }, orders.Select(n => n.ImageIndex));
+            Assert.Equal("Name", customers[1].Tag);
+
+            // A table made elsewhere shows after Refresh Tree.
+            ui.Execute("CREATE TABLE [Later] ([A] int)");
+            ui.Click(ui.Tree.Nodes[0], "refreshTreeToolStripMenuItem");
+            Assert.Equal("A (int)", ui.Node("Later").Nodes[0].Text);
+        }
+    }
+
+    [Fact]
+    public void RightClickMenuIsEnabledPerNode()
+    {
+        using (Ui ui = new Ui(Shop))
+        {
+            string[] items = { "insertToolStripMenuItem", "selectToolStripMenuItem", "generateScriptToolStripMenuItem", "deleteTableToolStripMenuItem" };
+            ContextMenuStrip menu = ui.RightClick(ui.Tree.Nodes[0]);
+            Assert.Equal(new[] { false, false, true, false }, items.Select(i => menu.Items[i].Enabled));
+            menu = ui.RightClick(ui.Node("Orders"));
+            Assert.Equal(new[] { true, true, true, true }, items.Select(i => menu.Items[i].Enabled));
+            Assert.Same(ui.Node("Orders"), ui.Tree.SelectedNode);
+            ui.Node("Orders").Expand();
+            menu = ui.RightClick(ui.Node("Orders").Nodes[0]);
+            Assert.Equal(new[] { false, false, false, false }, items.Select(i => menu.Items[i].Enabled));
+        }
+    }
+
+    [Fact]
+    public void QueryTabsRunTheCurrentTabAndReportInTheStatusBar()
+    {
+        using (Ui ui = new Ui(Shop))
+        {
+            ui.QueryText.Text = "CREATE TABLE [Notes] ([Text] nvarchar(20))";
+            ui.MainMenu("runToolStripMenuItem");
+            Assert.Equal("Text (nvarchar[20])", ui.Node("Notes").Nodes[0].Text);
+
+            Ui.Raise(ui.Query, "OnKeyDown", new KeyEventArgs(Keys.F6));
+            Ui.Raise(ui.Query, "OnKeyDown", new KeyEventArgs(Keys.F6));
+            Assert.Equal(3, ui.Tabs.Count);
+            var second = ui.Tabs.CurrentPage;
+            ui.QueryText.Text = "INSERT INTO [Notes] VALUES ('a')";
+            ui.Query.AddQueryTab();
+            ui.QueryText.Text = "SELECT * FROM [Customers]";
+            ui.Query.RunActiveQuery();
+            Assert.Equal("2 row(s) returned.", ui.Status);
+            Assert.Equal(2, ((DataTable)ui.Grid.DataSource).Rows.Count);
+            Assert.True(ui.Grid.ReadOnly);
+
+            ui.Tabs.CurrentPage = second;
+            ui.Query.RunActiveQuery();
+            Assert.Equal("1 row(s) affected.", ui.Status);
+
+            ui.QueryText.Text = "SELEC * FROM [Customers]";
+            ui.Query.RunActiveQuery();
+            Assert.Contains("syntax error", ui.Status);
+            Assert.Equal(1L, ui.Scalar("SELECT COUNT(*) FROM [Notes]"));
+        }
+    }
+
+    [Fact]
+    public void SaveWritesTheCurrentQueryToTheChosenFile()
+    {
+        using (Ui ui = new Ui(Shop))
+        {
+            string file = Path.Combine(Path.GetTempPath(), System.Guid.NewGuid() + ".sql");
+            ui.QueryText.Text = "SELECT * FROM [Orders]";
+            Ui.AnswerFileDialog(file);
+            ui.MainMenu("saveToolStripMenuItem");
+            Assert.Equal("SELECT * FROM [Orders]", File.ReadAllText(file));
+            Assert.Equal("Query has been saved successfully.", ui.Status);
+            File.Delete(file);
+        }
+    }
+
+    [Fact]
+    public void OpenTableWritesEditsBackToTheTable()
+    {
+        using (Ui ui = new Ui(Shop))
+        {
+            ui.Click(ui.Node("Customers"), "selectToolStripMenuItem");
+            Assert.Equal("SELECT * FROM [Customers]", ui.QueryText.Text);
+            Assert.Equal(2, ui.Grid.Rows.Cast<DataGridViewRow>().Count(r => !r.IsNewRow));
+            Assert.False(ui.Grid.ReadOnly);
+
+            ui.Grid.CurrentCell = ui.Grid.Rows[0].Cells[1];
+            ui.Grid.BeginEdit(true);
+            ui.Grid.EditingControl.Text = "Anna";
+            ui.Grid.CurrentCell = ui.Grid.Rows[1].Cells[1];
+            Application.DoEvents();
+            Assert.Equal("Anna", ui.Scalar("SELECT [Name] FROM [Customers] WHERE [Id] = 1"));
+
+            // A new row typed into the grid, and a deleted one.
+            DataTable table = (DataTable)ui.Grid.DataSource;
+            table.Rows.Add(3, "Cid");
+            table.Rows[1].Delete();
+            System.IO.File.WriteAllText("/tmp/status.txt", ui.Status);
+            Assert.Equal("1 Anna, 3 Cid", ui.Scalar("SELECT group_concat([Id] || ' ' || [Name], ', ') FROM [Customers]"));
+        }
+    }
+
+    [Fact]
+    public void DraggingANodeInsertsItsNameAtTheCaret()
+    {
+        using (Ui ui = new Ui(Shop))
+        {
+            ui.QueryText.Text = "SELECT  FROM [Orders]";
+            ui.QueryText.SelectionStart = 7;
+            TreeNode column = ui.Node("Orders").Nodes[2];
+            DataObject data = new DataObject(column);
+            Ui.Raise(ui.QueryText, "OnDragEnter", new DragEventArgs(data, 0, 0, 0, DragDropEffects.All, DragDropEffects.None));
+            Ui.Raise(ui.QueryText, "OnDragDrop", new DragEventArgs(data, 0, 0, 0, DragDropEffects.All, DragDropEffects.Copy));
+            Assert.Equal("SELECT Amount FROM [Orders]", ui.QueryText.Text);
+        }
+    }
+}
