@@ -14,6 +14,29 @@ namespace CEQuery
         public CreateTable()
         {
             this.InitializeComponent();
+            // Mono's grid adds the row for the next column without raising RowsAdded, so there a
+            // row gets its settings when it is first entered. Nor does it let a cell's ReadOnly
+            // override its column's, so the Length column is left editable and each cell decides.
+            // Nor does it raise RowValidated, so a row is validated when it, or the grid, is left.
+            if (Type.GetType("Mono.Runtime") != null)
+            {
+                this.colLength.ReadOnly = false;
+                this.dgTbl.RowEnter += (sender, e) =>
+                {
+                    if (this.dgTbl.Rows[e.RowIndex].Tag == null)
+                    {
+                        this.dgTbl_RowsAdded(sender, new DataGridViewRowsAddedEventArgs(e.RowIndex + 1, 1));
+                    }
+                };
+                this.dgTbl.RowLeave += this.dgTbl_RowValidated;
+                this.dgTbl.Validated += (sender, e) =>
+                {
+                    if (this.dgTbl.CurrentRow != null)
+                    {
+                        this.dgTbl_RowValidated(sender, new DataGridViewCellEventArgs(0, this.dgTbl.CurrentRow.Index));
+                    }
+                };
+            }
         }
 
         private void CreateTable_Load(object sender, EventArgs e)
@@ -180,6 +203,11 @@ namespace CEQuery
                     if (dr.Cells[5].Value.ToString() == "Yes" && count == 1)
                     {
                         create.AppendFormat(" {0}", "PRIMARY KEY");
+                    }
+
+                    if (dr.Cells[4].Value.ToString() == "Yes")
+                    {
+                        create.AppendFormat(" {0}", "UNIQUE");
                     }
 
                     create.Append(",");
