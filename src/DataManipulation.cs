@@ -3,6 +3,7 @@ namespace CEQuery
     using System;
     using System.Data;
     using System.Data.SqlServerCe;
+    using System.Linq;
     using System.Text;
     using System.Windows.Forms;
 
@@ -48,7 +49,9 @@ namespace CEQuery
 
         private void btnOK_Click(object sender, EventArgs e)
         {
-            if (this.dgData.Rows.Count == 1 && this.dgData.Rows[0].IsNewRow)
+            // A row counts once a value is typed in it; Mono's grid keeps rows that were only entered.
+            DataGridViewRow[] rows = this.dgData.Rows.Cast<DataGridViewRow>().Where(row => !row.IsNewRow && row.Cells.Cast<DataGridViewCell>().Any(cell => Convert.ToString(cell.Value) != string.Empty)).ToArray();
+            if (rows.Length == 0)
             {
                 MessageBox.Show("Please enter at least one row");
                 return;
@@ -62,30 +65,27 @@ namespace CEQuery
 
             // One statement per row; the values are SQL literals, since the text goes to a query tab.
             StringBuilder query = new StringBuilder();
-            foreach (DataGridViewRow row in this.dgData.Rows)
+            foreach (DataGridViewRow row in rows)
             {
-                if (!row.IsNewRow)
+                query.AppendFormat("INSERT INTO [{0}] ({1}) VALUES (", this.TableName.Replace("]", "]]"), names);
+                foreach (DataGridViewCell cell in row.Cells)
                 {
-                    query.AppendFormat("INSERT INTO [{0}] ({1}) VALUES (", this.TableName.Replace("]", "]]"), names);
-                    foreach (DataGridViewCell cell in row.Cells)
+                    string value = Convert.ToString(cell.Value);
+                    query.Append(cell.ColumnIndex == 0 ? string.Empty : ", ");
+                    if (value == string.Empty)
                     {
-                        string value = Convert.ToString(cell.Value);
-                        query.Append(cell.ColumnIndex == 0 ? string.Empty : ", ");
-                        if (value == string.Empty)
-                        {
-                            query.Append("NULL");
-                        }
-                        else if (IsNumber((string)this.dgData.Columns[cell.ColumnIndex].Tag))
-                        {
-                            query.Append(value);
-                        }
-                        else
-                        {
-                            query.AppendFormat("'{0}'", value.Replace("'", "''"));
-                        }
+                        query.Append("NULL");
                     }
-                    query.AppendLine(");");
+                    else if (IsNumber((string)this.dgData.Columns[cell.ColumnIndex].Tag))
+                    {
+                        query.Append(value);
+                    }
+                    else
+                    {
+                        query.AppendFormat("'{0}'", value.Replace("'", "''"));
+                    }
                 }
+                query.AppendLine(");");
             }
 
             this.Query = query.ToString();

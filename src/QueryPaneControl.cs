@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Data.SqlServerCe;
 using System.IO;
+using System.Linq;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 
@@ -119,15 +120,17 @@ namespace CEQuery
 
         /// <summary>
         /// In the Open-table tab each edited, added or deleted row is written to the table once
-        /// the grid commits it.
+        /// the grid commits it. Mono's grid also commits the new row when it is merely left: a row
+        /// added with no value is written once one is typed.
         /// </summary>
         private void table_RowChanged(object sender, DataRowChangeEventArgs e)
         {
-            if (e.Action == DataRowAction.Change || e.Action == DataRowAction.Add || e.Action == DataRowAction.Delete)
+            if (e.Action == DataRowAction.Change || e.Action == DataRowAction.Delete ||
+                (e.Action == DataRowAction.Add && e.Row.ItemArray.Any(value => value != DBNull.Value)))
             {
                 try
                 {
-                    this.adapter.Update((DataTable)sender);
+                    this.adapter.Update(new[] { e.Row });
                 }
                 catch (Exception ex)
                 {

@@ -11,7 +11,7 @@ namespace TabPages
         public TabPage(string title, Control control, string toolTip)
         {
             Control = control;
-            Tab = new Label { Text = title, AutoSize = true, BorderStyle = BorderStyle.FixedSingle, Padding = new Padding(4) };
+            Tab = new Label { Text = title, AutoSize = true, Padding = new Padding(4) };
         }
 
         public Control Control { get; private set; }

@@ -73,6 +73,8 @@ public class DialogTests
             bool openAfterOk = false;
             Ui.OnDialog<DataManipulation>(dialog =>
             {
+                DataGridView grid = Ui.Find<DataGridView>(dialog, "dgData");
+                Type(grid, 0, 1, string.Empty);
                 Ui.OnDialog<Form>(message => message.Close());
                 Ui.Find<Button>(dialog, "btnOK").PerformClick();
                 openAfterOk = dialog.Visible && dialog.DialogResult == DialogResult.None;

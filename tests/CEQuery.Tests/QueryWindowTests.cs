@@ -76,7 +76,7 @@ public class QueryWindowTests
             Ui.Raise(ui.Query, "OnKeyDown", new KeyEventArgs(Keys.F6));
             Ui.Raise(ui.Query, "OnKeyDown", new KeyEventArgs(Keys.F6));
             Assert.Equal(3, ui.Tabs.Count);
-            var second = ui.Tabs.CurrentPage;
+            var insertTab = ui.Tabs.CurrentPage;
             ui.QueryText.Text = "INSERT INTO [Notes] VALUES ('a')";
             ui.Query.AddQueryTab();
             ui.QueryText.Text = "SELECT * FROM [Customers]";
@@ -85,7 +85,7 @@ public class QueryWindowTests
             Assert.Equal(2, ((DataTable)ui.Grid.DataSource).Rows.Count);
             Assert.True(ui.Grid.ReadOnly);
 
-            ui.Tabs.CurrentPage = second;
+            ui.Tabs.CurrentPage = insertTab;
             ui.Query.RunActiveQuery();
             Assert.Equal("1 row(s) affected.", ui.Status);
 
@@ -93,6 +93,14 @@ public class QueryWindowTests
             ui.Query.RunActiveQuery();
             Assert.Contains("syntax error", ui.Status);
             Assert.Equal(1L, ui.Scalar("SELECT COUNT(*) FROM [Notes]"));
+
+            // A middle click closes the current tab; Run then acts on the tab left current.
+            Label tab = Ui.Descendants(ui.Tabs).OfType<Label>().Single(l => l.Text == "Query 3");
+            Ui.Raise(tab, "OnMouseUp", new MouseEventArgs(MouseButtons.Middle, 1, 1, 1, 0));
+            Assert.Equal(3, ui.Tabs.Count);
+            Assert.Equal("SELECT * FROM [Customers]", ui.QueryText.Text);
+            ui.Query.RunActiveQuery();
+            Assert.Equal("2 row(s) returned.", ui.Status);
         }
     }
 
@@ -128,11 +136,15 @@ public class QueryWindowTests
             Application.DoEvents();
             Assert.Equal("Anna", ui.Scalar("SELECT [Name] FROM [Customers] WHERE [Id] = 1"));
 
+            // Passing through the new row writes nothing.
+            ui.Grid.CurrentCell = ui.Grid.Rows[ui.Grid.Rows.Count - 1].Cells[1];
+            ui.Grid.CurrentCell = ui.Grid.Rows[0].Cells[1];
+            Assert.Equal("2 row(s) returned.", ui.Status);
+
             // A new row typed into the grid, and a deleted one.
             DataTable table = (DataTable)ui.Grid.DataSource;
             table.Rows.Add(3, "Cid");
             table.Rows[1].Delete();
-            System.IO.File.WriteAllText("/tmp/status.txt", ui.Status);
             Assert.Equal("1 Anna, 3 Cid", ui.Scalar("SELECT group_concat([Id] || ' ' || [Name], ', ') FROM [Customers]"));
         }
     }

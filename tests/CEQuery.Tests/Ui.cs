@@ -119,7 +119,7 @@ public sealed class Ui : IDisposable
         });
     }
 
-    private static System.Collections.Generic.IEnumerable<Control> Descendants(Control control)
+    public static System.Collections.Generic.IEnumerable<Control> Descendants(Control control)
     {
         return control.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Descendants(c)));
     }
