@@ -14,20 +14,12 @@ namespace CEQuery
         {
             if (this.openFileDialog.ShowDialog() == DialogResult.OK)
             {
-                this.OpenDatabase(this.openFileDialog.FileName);
+                // FormQuery takes its title from the connection string, up to the last ';'.
+                FormQuery query = new FormQuery();
+                query.ConnectionString = "Data Source=" + this.openFileDialog.FileName + ";";
+                query.MdiParent = this;
+                query.Show();
             }
-        }
-
-        /// <summary>
-        /// Opens a query window on the file. FormQuery takes its title from the connection string,
-        /// up to the last ';'.
-        /// </summary>
-        public void OpenDatabase(string fileName)
-        {
-            FormQuery query = new FormQuery();
-            query.ConnectionString = "Data Source=" + fileName + ";";
-            query.MdiParent = this;
-            query.Show();
         }
 
         private void runToolStripMenuItem_Click(object sender, EventArgs e)

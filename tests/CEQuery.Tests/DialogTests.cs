@@ -54,7 +54,7 @@ public class DialogTests
             ui.Click(ui.Node("Customers"), "insertToolStripMenuItem");
 
             Assert.Equal(new[] { "Id", "Name", "Photo", "Joined", "Balance" }, columns);
-            Assert.Equal("Query 2", ui.Tabs.Count == 2 ? "Query 2" : null);
+            Assert.Equal(2, ui.Tabs.Count);
             Assert.Equal(
                 "INSERT INTO [Customers] ([Id], [Name], [Photo], [Joined], [Balance]) VALUES (3, 'Mc''Coy', NULL, NULL, NULL);" + Environment.NewLine +
                 "INSERT INTO [Customers] ([Id], [Name], [Photo], [Joined], [Balance]) VALUES (4, 'Dee', NULL, NULL, 2.5);" + Environment.NewLine,
@@ -120,7 +120,7 @@ public class DialogTests
             ui.Query.RunActiveQuery();
             Assert.Equal("Price (numeric)", ui.Node("Items").Nodes[2].Text);
             ui.Execute("INSERT INTO [Items] VALUES (1, 'a', 1)");
-            Assert.Throws<Mono.Data.Sqlite.SqliteException>(() => ui.Execute("INSERT INTO [Items] VALUES (2, 'a', 1)"));
+            Assert.ThrowsAny<System.Data.Common.DbException>(() => ui.Execute("INSERT INTO [Items] VALUES (2, 'a', 1)"));
         }
     }
 

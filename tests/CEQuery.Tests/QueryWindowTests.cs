@@ -23,7 +23,7 @@ public class QueryWindowTests
             Assert.Equal(ui.Database, ui.Query.Text);
             Assert.Same(ui.Main, ui.Query.MdiParent);
             Assert.Equal(new[] { "Customers", "Orders" }, ui.Tree.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text).OrderBy(n => n));
-            Assert.Equal("Query 1", ui.Tabs.CurrentPage.Control is QueryPaneControl ? "Query 1" : null);
+            Assert.IsType<QueryPaneControl>(ui.Tabs.CurrentPage.Control);
         }
     }
 

@@ -23,7 +23,8 @@ public sealed class Ui : IDisposable
     {
         Execute(statements);
         Main.Show();
-        Main.OpenDatabase(Database);
+        AnswerFileDialog(Database);
+        MainMenu("openToolStripMenuItem");
         Query = (FormQuery)Main.MdiChildren.Single();
         Application.DoEvents();
     }
