@@ -90,6 +90,10 @@ namespace System.Data.SqlServerCe
                     Execute(cn, "INSERT INTO information_schema.REFERENTIAL_CONSTRAINTS VALUES (@p0, @p1, @p2, @p3)", name, table, unique?.Name, unique?.Table ?? referenced);
                 }
             }
+
+            // A statement that changes no rows, such as CREATE TABLE, reports SQLite's count of the
+            // last INSERT, so the filling ends with one that changes none.
+            Execute(cn, "DELETE FROM information_schema.TABLES WHERE 0");
         }
 
         private static Key AddConstraint(SqliteConnection cn, string table, string name, string type, string[] columns)

@@ -71,6 +71,7 @@ public class QueryWindowTests
         {
             ui.QueryText.Text = "CREATE TABLE [Notes] ([Text] nvarchar(20))";
             ui.MainMenu("runToolStripMenuItem");
+            Assert.Equal("0 row(s) affected.", ui.Status);
             Assert.Equal("Text (nvarchar[20])", ui.Node("Notes").Nodes[0].Text);
 
             Ui.Raise(ui.Query, "OnKeyDown", new KeyEventArgs(Keys.F6));
