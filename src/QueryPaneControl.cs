@@ -30,6 +30,12 @@ namespace CEQuery
         public QueryPaneControl()
         {
             InitializeComponent();
+            // Mono's grid writes each cell to its row at once: there a row's edits are held until
+            // the row is left, as on .NET, so that a typed row is inserted whole.
+            if (Type.GetType("Mono.Runtime") != null)
+            {
+                this.dgResult.RowEnter += (sender, e) => (this.dgResult.Rows[e.RowIndex].DataBoundItem as DataRowView)?.BeginEdit();
+            }
         }
 
         public event StatusEventHandler StatusEvent;
@@ -97,10 +103,24 @@ namespace CEQuery
                 }
 
                 this.dgResult.ReadOnly = !this.UpdatablePane;
-                this.dgResult.AllowUserToAddRows = this.UpdatablePane;
+                this.dgResult.AllowUserToAddRows = this.UpdatablePane && Type.GetType("Mono.Runtime") == null;
                 this.dgResult.AllowUserToDeleteRows = this.UpdatablePane;
                 this.dgResult.DataSource = table;
                 this.OnStatus(table.Rows.Count + " row(s) returned.");
+                if (this.UpdatablePane && Type.GetType("Mono.Runtime") != null)
+                {
+                    // Mono's grid, bound to a table, ends the program when a row is typed into its
+                    // new row. There the table keeps a blank last row to type into instead, and
+                    // gets another once that one holds a value.
+                    table.Rows.Add(table.NewRow());
+                    table.ColumnChanged += (sender, e) =>
+                    {
+                        if (e.Row == table.Rows[table.Rows.Count - 1])
+                        {
+                            table.Rows.Add(table.NewRow());
+                        }
+                    };
+                }
             }
             catch (Exception ex)
             {
@@ -120,8 +140,8 @@ namespace CEQuery
 
         /// <summary>
         /// In the Open-table tab each edited, added or deleted row is written to the table once
-        /// the grid commits it. Mono's grid also commits the new row when it is merely left: a row
-        /// added with no value is written once one is typed.
+        /// the grid commits it. The blank row that the tab keeps under Mono is written once it
+        /// holds a value.
         /// </summary>
         private void table_RowChanged(object sender, DataRowChangeEventArgs e)
         {

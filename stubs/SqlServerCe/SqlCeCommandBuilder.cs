@@ -13,8 +13,13 @@ namespace System.Data.SqlServerCe
             DataAdapter = adapter;
         }
 
+        /// <summary>
+        /// The builder reuses its parameters from row to row, so each takes its column's type
+        /// (Mono.Data.Sqlite reports it as the provider type) rather than one guessed from a value.
+        /// </summary>
         protected override void ApplyParameterInfo(DbParameter parameter, DataRow row, StatementType statementType, bool whereClause)
         {
+            parameter.DbType = (DbType)row[SchemaTableColumn.ProviderType];
         }
 
         protected override string GetParameterName(int parameterOrdinal)

@@ -127,25 +127,34 @@ public class QueryWindowTests
         {
             ui.Click(ui.Node("Customers"), "selectToolStripMenuItem");
             Assert.Equal("SELECT * FROM [Customers]", ui.QueryText.Text);
-            Assert.Equal(2, ui.Grid.Rows.Cast<DataGridViewRow>().Count(r => !r.IsNewRow));
+            Assert.Equal("2 row(s) returned.", ui.Status);
             Assert.False(ui.Grid.ReadOnly);
 
-            ui.Grid.CurrentCell = ui.Grid.Rows[0].Cells[1];
-            ui.Grid.BeginEdit(true);
-            ui.Grid.EditingControl.Text = "Anna";
-            ui.Grid.CurrentCell = ui.Grid.Rows[1].Cells[1];
-            Application.DoEvents();
-            Assert.Equal("Anna", ui.Scalar("SELECT [Name] FROM [Customers] WHERE [Id] = 1"));
+            // Each cell is typed, then another cell is entered as Tab or a click does.
+            void Type(int row, int column, string text, int nextRow, int nextColumn)
+            {
+                ui.Grid.CurrentCell = ui.Grid.Rows[row].Cells[column];
+                ui.Grid.BeginEdit(true);
+                ui.Grid.EditingControl.Text = text;
+                ui.Grid.CurrentCell = ui.Grid.Rows[nextRow].Cells[nextColumn];
+                Application.DoEvents();
+            }
+
+            // Two edits in turn, of a number and then of a text, in different rows.
+            Type(1, 0, "5", 0, 0);
+            Type(0, 1, "Anna", 1, 1);
+            Assert.Equal("1 Anna, 5 Bob", ui.Scalar("SELECT group_concat([Id] || ' ' || [Name], ', ') FROM [Customers]"));
 
             // Passing through the new row writes nothing.
             ui.Grid.CurrentCell = ui.Grid.Rows[ui.Grid.Rows.Count - 1].Cells[1];
             ui.Grid.CurrentCell = ui.Grid.Rows[0].Cells[1];
-            Assert.Equal("2 row(s) returned.", ui.Status);
+            Assert.Equal(2L, ui.Scalar("SELECT COUNT(*) FROM [Customers]"));
 
-            // A new row typed into the grid, and a deleted one.
-            DataTable table = (DataTable)ui.Grid.DataSource;
-            table.Rows.Add(3, "Cid");
-            table.Rows[1].Delete();
+            // A row typed into the new row, and a deleted one.
+            int last = ui.Grid.Rows.Count - 1;
+            Type(last, 0, "3", last, 1);
+            Type(last, 1, "Cid", 0, 0);
+            ((DataTable)ui.Grid.DataSource).Rows[1].Delete();
             Assert.Equal("1 Anna, 3 Cid", ui.Scalar("SELECT group_concat([Id] || ' ' || [Name], ', ') FROM [Customers]"));
         }
     }
