@@ -103,7 +103,7 @@ namespace CEQuery
                 }
 
                 this.dgResult.ReadOnly = !this.UpdatablePane;
-                this.dgResult.AllowUserToAddRows = this.UpdatablePane && Type.GetType("Mono.Runtime") == null;
+                this.dgResult.AllowUserToAddRows = this.UpdatablePane;
                 this.dgResult.AllowUserToDeleteRows = this.UpdatablePane;
                 this.dgResult.DataSource = table;
                 this.OnStatus(table.Rows.Count + " row(s) returned.");
@@ -112,6 +112,7 @@ namespace CEQuery
                     // Mono's grid, bound to a table, ends the program when a row is typed into its
                     // new row. There the table keeps a blank last row to type into instead, and
                     // gets another once that one holds a value.
+                    this.dgResult.AllowUserToAddRows = false;
                     table.Rows.Add(table.NewRow());
                     table.ColumnChanged += (sender, e) =>
                     {
