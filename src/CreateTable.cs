@@ -2,6 +2,7 @@ namespace CEQuery
 {
     using System;
     using System.ComponentModel;
+    using System.Linq;
     using System.Text;
     using System.Windows.Forms;
 
@@ -109,8 +110,8 @@ namespace CEQuery
         {
             if (!this.dgTbl.Rows[e.RowIndex].IsNewRow)
             {
-                // isValid is recomputed from this row alone.
-                this.isValid = true;
+                // isValid is recomputed from this row and the required cells of every other row.
+                this.isValid = !this.dgTbl.Rows.Cast<DataGridViewRow>().Any(r => r.Index != e.RowIndex && !r.IsNewRow && r.Cells.Cast<DataGridViewCell>().Any(c => c.ReadOnly == false && c.Value == null));
                 for (int i = 0; i < this.dgTbl.Rows[e.RowIndex].Cells.Count; i++)
                 {
                     // Read-only cells are skipped, so a length is required only for types that

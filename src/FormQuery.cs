@@ -25,7 +25,7 @@ namespace CEQuery
             if (!string.IsNullOrEmpty(ConnectionString))
             {
                 string dbname = (ConnectionString.Split('=').Length > 1) ? ConnectionString.Split('=')[1] : string.Empty;
-                this.Text = string.IsNullOrEmpty(dbname) ? string.Empty : dbname.Substring(0, dbname.LastIndexOf(';'));
+                this.Text = string.IsNullOrEmpty(dbname) ? string.Empty : (dbname.LastIndexOf(';') < 0 ? dbname : dbname.Substring(0, dbname.LastIndexOf(';')));
             }
             AddQueryTab();
             // Must run after the title is set, because the root node's label is taken from

@@ -42,12 +42,14 @@ namespace CEQuery
                 // Appending "ce" turns the .sql extension into .sqlce, e.g. "a.sql" becomes
                 // "a.sqlce". Neither adjustment marks the input invalid.
                 this.txtFile.Text += "ce";   
+                this.errValidation.SetError(this.btnSelect, String.Empty);
             }
             else if (this.rdbSQLServer.Checked == true && this.txtFile.Text.ToLower().EndsWith("ce"))
             {
                 // Dropping the last two characters reverses the append above, e.g. "a.sqlce"
                 // becomes "a.sql".
                 this.txtFile.Text = this.txtFile.Text.Substring(0, this.txtFile.Text.Length - 2);
+                this.errValidation.SetError(this.btnSelect, String.Empty);
             }
             else
             {
@@ -120,7 +122,7 @@ namespace CEQuery
 
         private void rdbSQLCE_CheckedChanged(object sender, EventArgs e)
         {
-            if (this.rdbSQLCE.Checked == true && !this.txtFile.Text.ToLower().EndsWith("ce"))
+            if (this.rdbSQLCE.Checked == true && this.txtFile.Text.Trim() != String.Empty && !this.txtFile.Text.ToLower().EndsWith("ce"))
             {
                 this.txtFile.Text += "ce";
             }

@@ -138,8 +138,13 @@ public class DialogTests
                 Type(grid, 0, 0, "Id");
                 grid.CurrentCell = grid.Rows[1].Cells[0];
                 error = grid.Rows[0].Cells[1].ErrorText;
+                // A complete row after it, left for the button, leaves the first one invalid.
+                Type(grid, 1, 0, "Code");
+                Type(grid, 1, 1, "int");
+                Button getScript = Ui.Find<Button>(dialog, "btnTbl");
+                getScript.Focus();
                 Ui.OnDialog<Form>(message => message.Close());
-                Ui.Find<Button>(dialog, "btnTbl").PerformClick();
+                getScript.PerformClick();
                 refused = dialog.Visible && dialog.DialogResult == DialogResult.None;
                 dialog.Close();
             });
@@ -222,6 +227,9 @@ public class DialogTests
             string error = null;
             Ui.OnDialog<CEQuery.ScriptGenerator>(dialog =>
             {
+                // Switching to SQL Server and back before a file is chosen leaves the file empty.
+                Ui.Find<RadioButton>(dialog, "rdbSQLServer").Checked = true;
+                Ui.Find<RadioButton>(dialog, "rdbSQLCE").Checked = true;
                 Ui.Find<Button>(dialog, "btnOK").PerformClick();
                 ErrorProvider provider = (ErrorProvider)typeof(CEQuery.ScriptGenerator).GetField("errValidation", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(dialog);
                 error = dialog.Visible ? provider.GetError(Ui.Find<Button>(dialog, "btnSelect")) : null;

@@ -24,6 +24,11 @@ public class QueryWindowTests
             Assert.Same(ui.Main, ui.Query.MdiParent);
             Assert.Equal(new[] { "Customers", "Orders" }, ui.Tree.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text).OrderBy(n => n));
             Assert.IsType<QueryPaneControl>(ui.Tabs.CurrentPage.Control);
+
+            // A connection string that ends at the file name gives the same title.
+            FormQuery other = new FormQuery { ConnectionString = "Data Source=" + ui.Database, MdiParent = ui.Main };
+            other.Show();
+            Assert.Equal(ui.Database, other.Text);
         }
     }
 
