@@ -133,7 +133,7 @@ namespace CEQuery
         {
             if (this.dgTbl.SelectedRows.Count > 0 && !this.dgTbl.SelectedRows[0].IsNewRow)
             {
-                this.pgTbl.SelectedObject = (ColumnProp)this.dgTbl.SelectedRows[0].Tag;
+                this.pgTbl.SelectedObject = this.dgTbl.SelectedRows[0].Tag;
             }
         }
 
