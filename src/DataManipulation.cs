@@ -2,7 +2,6 @@ namespace CEQuery
 {
     using System;
     using System.Data;
-    using System.Data.SqlServerCe;
     using System.Linq;
     using System.Text;
     using System.Windows.Forms;
@@ -30,14 +29,7 @@ namespace CEQuery
         private void DataManipulation_Load(object sender, EventArgs e)
         {
             this.Text = this.Operation + " " + this.TableName;
-            DataTable columns = new DataTable();
-            using (SqlCeConnection cn = new SqlCeConnection(this.ConnectionString))
-            using (SqlCeCommand command = new SqlCeCommand("SELECT COLUMN_NAME, DATA_TYPE FROM INFORMATION_SCHEMA.COLUMNS WHERE TABLE_NAME = @table ORDER BY ORDINAL_POSITION", cn))
-            {
-                command.Parameters.AddWithValue("@table", this.TableName);
-                cn.Open();
-                new SqlCeDataAdapter(command).Fill(columns);
-            }
+            DataTable columns = new global::ScriptGenerator.DBRepository(this.ConnectionString).GetColumns(this.TableName);
 
             // The column's Tag keeps its type, which decides how its values are written.
             foreach (DataRow row in columns.Rows)
@@ -60,14 +52,14 @@ namespace CEQuery
             StringBuilder names = new StringBuilder();
             foreach (DataGridViewColumn column in this.dgData.Columns)
             {
-                names.AppendFormat("{0}[{1}]", names.Length == 0 ? string.Empty : ", ", column.Name.Replace("]", "]]"));
+                names.AppendFormat("{0}{1}", names.Length == 0 ? string.Empty : ", ", global::ScriptGenerator.Helper.QuoteName(column.Name));
             }
 
             // One statement per row; the values are SQL literals, since the text goes to a query tab.
             StringBuilder query = new StringBuilder();
             foreach (DataGridViewRow row in rows)
             {
-                query.AppendFormat("INSERT INTO [{0}] ({1}) VALUES (", this.TableName.Replace("]", "]]"), names);
+                query.AppendFormat("INSERT INTO {0} ({1}) VALUES (", global::ScriptGenerator.Helper.QuoteName(this.TableName), names);
                 foreach (DataGridViewCell cell in row.Cells)
                 {
                     string value = Convert.ToString(cell.Value);
